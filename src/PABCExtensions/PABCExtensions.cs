@@ -1,0 +1,2 @@
+namespace PABCExtensions {
+}
