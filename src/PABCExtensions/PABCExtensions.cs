@@ -1,2 +1,7 @@
 namespace PABCExtensions {
+    public static class PABCExtensions {
+        public static void __InitModule__() {
+            return;
+        }
+    }
 }
