@@ -2,7 +2,6 @@ using GraphABC;
 using PABCSystem;
 using static GraphABC.GraphABC;
 using static PABCSystem.PABCSystem;
-using System.Collections.Generic;
 
 namespace sinusoid_drawer {
     /// <summary>
@@ -113,8 +112,8 @@ namespace sinusoid_drawer {
                 // The flag is set before the module inits, so a second call does no work and never
                 // adds the config keys twice.
                 IsInitialized = true;
-                ((Dictionary<string, object>)__CONFIG__).Add("locale", "ru");
-                ((Dictionary<string, object>)__CONFIG__).Add("full_locale", "ru-RU");
+                __CONFIG__.Add("locale", "ru");
+                __CONFIG__.Add("full_locale", "ru-RU");
                 __RedirectIOMode.__RedirectIOMode.__InitModule__();
                 GraphABC.GraphABC.__InitModule__();
                 PABCSystem.PABCSystem.__InitModule__();
