@@ -11,7 +11,7 @@ using static PABCSystem.PABCSystem;
 public class ProgramTests {
     public ProgramTests() {
         Program.EnsureInitialized();
-        Program.Frequency = 1d;
+        Program.Frequency = Program.A_DEFAULT;
         Program.Amplitude = Program.B_DEFAULT;
     }
     [Fact]
@@ -22,7 +22,7 @@ public class ProgramTests {
     }
     [Fact]
     public void AutoDrawRaisesFrequencyByItsStepAndLeavesAmplitude() {
-        Program.auto_draw(Program.A_STEP, 0d);
+        Program.auto_draw(Program.A_STEP, Program.B_STEP);
         Assert.Equal(1.02d, Program.Frequency, 12);
         Assert.Equal(1.5d, Program.Amplitude);
     }

@@ -87,7 +87,7 @@ namespace sinusoid_drawer {
             return;
         }
         public static void RunAnimation() {
-            Frequency = 1d;
+            Frequency = A_DEFAULT;
             Amplitude = B_DEFAULT;
             SetFontColor(clBlack);
             win_init();
@@ -103,7 +103,7 @@ namespace sinusoid_drawer {
                     // never exits.
                     OnKeyDown = KeyPress;
                 } else {
-                    auto_draw(A_STEP, 0d);
+                    auto_draw(A_STEP, B_STEP);
                 }
             }
         }
