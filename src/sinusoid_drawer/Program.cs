@@ -36,12 +36,12 @@ namespace sinusoid_drawer {
         /// Returns 0 at x = 0 without computing; elsewhere gives Amplitude * sin(Frequency * x).
         /// </summary>
         public static double ComputeSine(double x) {
-            double i = default;
-            if (!(x == 0d)) {
-                i = Sin(x * Frequency) * Amplitude;
+            double y = default;
+            if (x != 0d) {
+                y = Sin(x * Frequency) * Amplitude;
             }
             
-            return i;
+            return y;
         }
         public static void KeyPress(int key) {
             switch (key) {
